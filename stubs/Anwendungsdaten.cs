@@ -24,11 +24,6 @@ namespace ElvoNex.Datenzugriff
         internal static SqliteConnection OeffneVerbindung()
         {
             var einstellung = ConfigurationManager.ConnectionStrings[DbVerbindung.ToString()];
-            if (einstellung == null)
-            {
-                throw new ConfigurationErrorsException("Connection string " + DbVerbindung + " fehlt.");
-            }
-
             var verbindung = new SqliteConnection(einstellung.ConnectionString);
             lock (_Sperre)
             {
