@@ -25,7 +25,7 @@ namespace IposWebService
             var sonderZeichen = BestellnummerSonderzeichen.Zeichen;
             foreach (var sonderZeichen1 in sonderZeichen)
             {
-                var sonderzeichenPosition = result.LastIndexOf(sonderZeichen1, StringComparison.Ordinal);
+                var sonderzeichenPosition = result.Substring(0, result.Length - 1).LastIndexOf(sonderZeichen1, StringComparison.Ordinal);
                 if (sonderzeichenPosition != (result.Length - 1))
                 {
                     position = Math.Max(sonderzeichenPosition, position);
