@@ -1,5 +1,4 @@
 // Stand-in for the maker's GlobaleDefinitionen library: the plain data classes of its WebService namespace.
-using System;
 using System.Collections.Generic;
 using GlobaleDefinitionen;
 
@@ -13,7 +12,6 @@ namespace GlobaleDefinitionen.WebService
         public string Ean { get; set; }
         public string Bezeichnung { get; set; }
         public string LiefHerstGln { get; set; }
-        public DateTime? VerfuegbarBis { get; set; }
     }
 
     public class KatalogArtikelSchluessel

@@ -19,7 +19,7 @@ namespace Implementationen.WebService
 
     public class KatalogArtikelImplementation : IKatalogArtikelImplementation
     {
-        internal const string Abfrage = "SELECT zast_key_wart, zast_key_wkat, zast_bestnr, zast_ean, zast_bezeichnung, zast_lief_gln, zast_verfuegbar_bis FROM zast";
+        internal const string Abfrage = "SELECT zast_key_wart, zast_key_wkat, zast_bestnr, zast_ean, zast_bezeichnung, zast_lief_gln FROM zast";
 
         internal static KatalogArtikel Lese(object[] zeile)
         {
@@ -30,8 +30,7 @@ namespace Implementationen.WebService
                 BestNr = zeile[2] as string,
                 Ean = zeile[3] as string,
                 Bezeichnung = zeile[4] as string,
-                LiefHerstGln = zeile[5] as string,
-                VerfuegbarBis = zeile[6] as DateTime?
+                LiefHerstGln = zeile[5] as string
             };
         }
 

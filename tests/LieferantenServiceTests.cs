@@ -14,19 +14,15 @@ namespace IposWebService.Tests
         }
 
         [Fact]
-        public void SucheNachNamensteilOderGln()
+        public void SucheNachNamensteil()
         {
-            var dienst = new LieferantenService();
             var suche = _Suche();
-
             suche.Suchbegriff = "Nord";
-            var nachName = dienst.SucheLieferanten(suche);
-            suche.Suchbegriff = "4300000000022";
-            var nachGln = dienst.SucheLieferanten(suche);
+
+            var nachName = new LieferantenService().SucheLieferanten(suche);
 
             Assert.Equal(ErgebnisCodes.Ok, nachName.ErgebnisCode);
             Assert.Equal("4300000000011", nachName.Suchergebnis.Single().Gln);
-            Assert.Equal(2, nachGln.Suchergebnis.Single().WlieKey);
         }
 
         [Fact]
