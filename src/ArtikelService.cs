@@ -230,7 +230,7 @@ namespace IposWebService
             // Sorts by the first column, then newest availability end, then newest catalogue key.
             _Sortierung = "1, zast_verfuegbar_bis DESC, zast_key_wkat DESC";
 
-            GD.AuswahlArtikel[] auswahlArtikelListe = _ErmittleEundeutigeAuswahlArtikelFuer();
+            GD.AuswahlArtikel[] auswahlArtikelListe = _ErmittleEindeutigeAuswahlArtikelFuer();
             
             if (_KeineElementeIn(auswahlArtikelListe))
             {
@@ -268,8 +268,8 @@ namespace IposWebService
         {
             _InitProperties();
 
-            string pruefeneingabeParameter = string.Format("HoleGeaenderteKatalogArtikel: {0}, {1}, {2}", kundenGln, kundenNr, abdatum);
-            LogSchreiber.SchreibeLogEintrag(ElvoNex.LogLevel.DETAIL, pruefeneingabeParameter, "---", "IPOS", null);
+            string eingabewertlog = string.Format("HoleGeaenderteKatalogArtikel: {0}, {1}, {2}", kundenGln, kundenNr, abdatum);
+            LogSchreiber.SchreibeLogEintrag(ElvoNex.LogLevel.DETAIL, eingabewertlog, "---", "IPOS", null);
 
             _Suchparameter = new GD.WsArtikelListenSuchParameter()
             {
@@ -416,7 +416,7 @@ namespace IposWebService
         /// If the first search finds nothing, it retries once with a shortened order number. The
         /// result can be null.
         /// </summary>
-        private GD.AuswahlArtikel[] _ErmittleEundeutigeAuswahlArtikelFuer()
+        private GD.AuswahlArtikel[] _ErmittleEindeutigeAuswahlArtikelFuer()
         {
             GD.AuswahlArtikel[] artikelListe = _ErmittleAuswahlArtikelFuer();
 
