@@ -22,10 +22,9 @@ namespace IposWebService
             // Finde von rechts anfangend die an weitester rechts stehende
             // Sonderzeichenposition. Ignoriere dabei Sonderzeichen, die 
             // an letzter Position stehen.
-            var sonderZeichen = BestellnummerSonderzeichen.Zeichen;
-            foreach (var sonderZeichen1 in sonderZeichen)
+            foreach (var sonderZeichen in BestellnummerSonderzeichen.Zeichen)
             {
-                var sonderzeichenPosition = result.Substring(0, result.Length - 1).LastIndexOf(sonderZeichen1, StringComparison.Ordinal);
+                var sonderzeichenPosition = result.Substring(0, result.Length - 1).LastIndexOf(sonderZeichen, StringComparison.Ordinal);
                 if (sonderzeichenPosition != (result.Length - 1))
                 {
                     position = Math.Max(sonderzeichenPosition, position);
